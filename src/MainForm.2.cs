@@ -76,10 +76,11 @@ namespace Teltera
             }
             else
             {
-                // Ports are sorted by their number so COM10 comes after COM9 rather than after
-                // COM1. int.Parse throws on a port name that is not "COM" plus digits.
+                // Ports are sorted by the length of their name, then by the name, so COM10 comes
+                // after COM9 rather than after COM1, and /dev/ttyS10 after /dev/ttyS9; the name is
+                // part of the key, so no two ports share one.
                 SortedList s = new SortedList();
-                foreach (string p in ports) s.Add(int.Parse(p.Replace("COM", "")), p);
+                foreach (string p in ports) s.Add(p.Length.ToString("D3") + p, p);
                 int i = 0;
                 foreach (DictionaryEntry x in s)
                 {
@@ -613,9 +614,9 @@ namespace Teltera
             if (sql > 10) sql = 0;  //черти что иначе 
             dt_Tree.Rows.Find(11)["Value"] = repositoryItemComboBox_SQL.Items[sql];
 
-            //Tot 15..600 s
+            //Tot 15..600 s, 40 entries
             int tot = bin_config[0x130] - 1;
-            if (tot < 0 || tot > 19) tot = 0;  //черти что иначе 
+            if (tot < 0 || tot > 39) tot = 0;  //черти что иначе 
              dt_Tree.Rows.Find(12)["Value"] = repositoryItemComboBox_TXtout.Items[tot];
 
              int tot_alarm = bin_config[0x131];

@@ -257,12 +257,11 @@ namespace Teltera
                 byte[] tx_ch_digit = new byte[1];
                 for (int i = 0; i < 4; i++)
                 { // Чтение данных сохранение их в номере канала, 4 бита используем используем
-                    // Bytes 0..3 are written from the RX text in GUItoCFG, yet here they are read
-                    // into TX_frq and bytes 4..7 into RX_frq. Reading walks from the most
-                    // significant byte down, so "15","25","00","00" gives "1525.0000" after the
-                    // dot is inserted following the third byte.
-                    tx_ch_digit[0] = channel[3-i];
-                    ch_digit[0] = channel[7-i];
+                    // Bytes 0..3 hold RX and bytes 4..7 hold TX, as GUItoCFG writes them.
+                    // Reading walks from the most significant byte down, so "15","25","00","00"
+                    // gives "152500.00" (kHz) after the dot is inserted following the third byte.
+                    ch_digit[0] = channel[3-i];
+                    tx_ch_digit[0] = channel[7-i];
                     dt_Channels.Rows[number]["RX_frq"] += ToHex(ch_digit); //конвертируем и записываем
                     if (i == 2)
                         dt_Channels.Rows[number]["RX_frq"] += "."; // после 2 байт добавляем "."
@@ -450,7 +449,8 @@ namespace Teltera
             // fails. Non-numeric text throws rather than setting an error.
             decimal frq = decimal.Parse(txtedt.Text, myInfo);
 
-            if (frq < 151.7M || frq > 156M)
+            // The text is in kHz, as SetChannelGUI shows it, so the range is compared in kHz.
+            if (frq < 151700M || frq > 156000M)
             {
                 errorProvider1.SetError(txtedt, "Частота выходит за границы диапазона 151.7 - 156 МГц");
                 e.Cancel = true;

@@ -644,8 +644,8 @@ namespace Teltera
             //Key1...3
             int key= 0;
             // A function code of 0x01 takes the item index from the high nibble of the matching
-            // byte at 0x1D6..0x1D8; 0xFF there means unset and gives item 0. A nibble above 11
-            // would go past a 12-item key list.
+            // byte at 0x1D6..0x1D8; 0xFF there, or a nibble past the 12-item key list, gives
+            // item 0.
             switch (bin_config[0x11d])
             {
                 case 0x00: key = 0; break;
@@ -659,6 +659,7 @@ namespace Teltera
                 case 0x0E: key = 11; break;
                 default: key = 0; break;
             }
+            if (key > 11) key = 0;  //черти что иначе 
             dt_Tree.Rows.Find(21)["Value"] = repositoryItemComboBox_Keys.Items[key];
 
             key = 0;
@@ -674,6 +675,7 @@ namespace Teltera
                 case 0x0E: key = 11; break;
                 default: key = 0; break;
             }
+            if (key > 11) key = 0;  //черти что иначе 
             dt_Tree.Rows.Find(22)["Value"] = repositoryItemComboBox_Keys.Items[key];
 
             key = 0;
@@ -689,6 +691,7 @@ namespace Teltera
                 case 0x0E: key = 11; break;
                 default: key = 0; break;
             }
+            if (key > 11) key = 0;  //черти что иначе 
             dt_Tree.Rows.Find(23)["Value"] = repositoryItemComboBox_Keys.Items[key];
 
             //DTMF

@@ -35,10 +35,10 @@ namespace Teltera
                     {
                         // Frequencies are stored as packed BCD, one pair of decimal digits per
                         // byte, least significant byte first. Digits "15250000" become bytes
-                        // 0x00,0x00,0x25,0x15 at offsets 0..3. The text must hold at least 8
-                        // digits once the dot is removed, or Substring throws.
-                        bin_config[16 + curcheck * 16 + 3 - i] = ToChineseDecHex(RX_Freq.Substring(i * 2, 2));
-                        bin_config[16 + curcheck * 16 + 7 - i] = ToChineseDecHex(TX_Freq.Substring(i * 2, 2));
+                        // 0x00,0x00,0x25,0x15 at offsets 0..3. A text with fewer than two
+                        // decimals ("152500.5") is padded with zeros to its 8 digits.
+                        bin_config[16 + curcheck * 16 + 3 - i] = ToChineseDecHex(RX_Freq.PadRight(8, '0').Substring(i * 2, 2));
+                        bin_config[16 + curcheck * 16 + 7 - i] = ToChineseDecHex(TX_Freq.PadRight(8, '0').Substring(i * 2, 2));
                     }
                 }
                 //  Output power selection, it’s 5~7bits + 4, TX_Pwr
@@ -207,14 +207,15 @@ namespace Teltera
 
             // Low Alert Tone 31
             int alert_low = repositoryItemComboBox_Tone_encode.Items.IndexOf(dt_Tree.Rows.Find(31)["Value"]);
-            // The alerts table is indexed directly by the combo position, so an unmatched value
-            // (-1) or more than six items throws IndexOutOfRangeException.
-            bin_config[289] = alerts[alert_low];
+            // The alerts table is indexed directly by the combo position; an unmatched value (-1),
+            // such as the empty setting of a form that had no Read or Open, leaves the byte as it
+            // was, as for the keys.
+            if (alert_low >= 0) bin_config[289] = alerts[alert_low];
             bin_config[290] = 0x00;
 
             // High Alert Tone 32
             int alert_high = repositoryItemComboBox_Tone_encode.Items.IndexOf(dt_Tree.Rows.Find(32)["Value"]);
-            bin_config[291] = alerts[alert_high];
+            if (alert_high >= 0) bin_config[291] = alerts[alert_high];
             bin_config[292] = 0x00;
 
             // VOX Control 41
@@ -230,11 +231,13 @@ namespace Teltera
             bin_config[315] = (byte)(vox_delay);
 
             // Unit ID 51
-            bin_config[357] = byte.Parse(dt_Tree.Rows.Find(51)["Value"].ToString());
+            // Text that is not a number 0..255, such as the empty setting of a form that had no
+            // Read or Open, is stored as 0.
+            byte.TryParse(dt_Tree.Rows.Find(51)["Value"].ToString(), out bin_config[357]);
 
 
             // GROUP CALL 52
-            bin_config[359] = byte.Parse(dt_Tree.Rows.Find(52)["Value"].ToString());
+            byte.TryParse(dt_Tree.Rows.Find(52)["Value"].ToString(), out bin_config[359]);
         }
 
         private void SetChannelGUI(int number, byte[] channel)
@@ -264,7 +267,7 @@ namespace Teltera
                     tx_ch_digit[0] = channel[7-i];
                     dt_Channels.Rows[number]["RX_frq"] += ToHex(ch_digit); //конвертируем и записываем
                     if (i == 2)
-                        dt_Channels.Rows[number]["RX_frq"] += "."; // после 2 байт добавляем "."
+                        dt_Channels.Rows[number]["RX_frq"] += "."; // после 3 байт добавляем "."
 
                     dt_Channels.Rows[number]["TX_frq"] += ToHex(tx_ch_digit);
                     if (i == 2)
@@ -446,8 +449,14 @@ namespace Teltera
             System.Globalization.NumberFormatInfo myInfo = new System.Globalization.NumberFormatInfo();
             myInfo.NumberDecimalSeparator = ".";
             // Parsing uses "." as the decimal separator whatever the system culture is, so ","
-            // fails. Non-numeric text throws rather than setting an error.
-            decimal frq = decimal.Parse(txtedt.Text, myInfo);
+            // fails. Text that is not digits with one dot is refused with an error.
+            decimal frq;
+            if (!decimal.TryParse(txtedt.Text, System.Globalization.NumberStyles.AllowDecimalPoint, myInfo, out frq))
+            {
+                errorProvider1.SetError(txtedt, "Неверный формат частоты");
+                e.Cancel = true;
+                return;
+            }
 
             // The text is in kHz, as SetChannelGUI shows it, so the range is compared in kHz.
             if (frq < 151700M || frq > 156000M)
@@ -510,8 +519,9 @@ namespace Teltera
             int x_sel_row = reseltrows[0];
             if (x_sel_row < 0 || x_sel_row > 15) return;
 
-            // Copies all 16 bytes of the channel record directly in the binary image, then
-            // rebuilds the grid from it. Any unsaved grid edits are overwritten by CFGtoGUI.
+            // The grid and the tree are first taken into the image, as Save and Write do; then all
+            // 16 bytes of the channel record are copied there and the grid is rebuilt from it.
+            GUItoCFG();
             for (int i = 0; i < 16; i++)
                 bin_config[16 + x_sel_row * 16 + i] = bin_config[16 + copied_channel * 16 + i];
             CFGtoGUI();

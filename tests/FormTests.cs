@@ -46,6 +46,12 @@ namespace RadioConfig.Tests
                 File.ReadAllBytes(file).CopyTo(form.Get<byte[]>("bin_config"), 0);
                 form.Call("CFGtoGUI");
                 Assert.Equal(saved, FormDriver.Shown(form));
+
+                // Key code 01 with a function nibble past the 12-item list shows the first item.
+                form.Get<byte[]>("bin_config")[0x11d] = 0x01;
+                form.Get<byte[]>("bin_config")[0x1d6] = 0xC0;
+                form.Call("CFGtoGUI");
+                Assert.Equal("0", form.Get<DataTable>("dt_Tree").Rows.Find(21)["Value"]);
             }
             File.Delete(file);
         }
@@ -55,22 +61,25 @@ namespace RadioConfig.Tests
         {
             using (var form = FormDriver.Start())
             {
+                FormDriver.Fill(form);
                 var grid = form.Get<GridControl>("gridControl1");
                 var errors = form.Get<ErrorProvider>("errorProvider1");
                 grid.CurrentCell = grid[1, 0];
                 Assert.True(grid.BeginEdit(true));
-                foreach (var refused in new[] { ("151710.00", "шагу"), ("150000.00", "диапазона") })
+                foreach (var refused in new[] { ("151710.00", "шагу"), ("150000.00", "диапазона"), ("151712,50", "формат"), ("abc", "формат") })
                 {
                     grid.EditingControl.Text = refused.Item1;
                     Assert.False(grid.EndEdit());
                     Assert.IsType<TextEdit>(grid.EditingControl);
                     Assert.Contains(refused.Item2, errors.GetError(grid.EditingControl));
                 }
-                grid.EditingControl.Text = "151712.50";
+                grid.EditingControl.Text = "151712.5";
                 // The Read and Write handlers commit a cell still in edit this way.
                 grid.Focus();
                 Assert.False(grid.IsCurrentCellInEditMode);
-                Assert.Equal("151712.50", form.Get<DataTable>("dt_Channels").Rows[0]["RX_frq"]);
+                Assert.Equal("151712.5", form.Get<DataTable>("dt_Channels").Rows[0]["RX_frq"]);
+                form.Call("GUItoCFG");
+                Assert.Equal(new byte[] { 0x50, 0x12, 0x17, 0x15 }, form.Get<byte[]>("bin_config").Skip(16).Take(4));
 
                 grid.CurrentCell = grid[2, 0];
                 Assert.True(grid.BeginEdit(true));
@@ -107,7 +116,9 @@ namespace RadioConfig.Tests
             using (var form = FormDriver.Start())
             {
                 FormDriver.Fill(form);
-                form.Call("GUItoCFG");
+                // The settings as a start leaves them, with no Read or Open.
+                foreach (DataRow row in form.Get<DataTable>("dt_Tree").Rows) row["Value"] = "";
+                string[] before = FormDriver.Shown(form);
                 var grid = form.Get<GridControl>("gridControl1");
                 var paste = form.Get<ToolStripButton>("tsbt_Paste");
                 grid.CurrentCell = grid[0, 0];
@@ -117,6 +128,8 @@ namespace RadioConfig.Tests
                 paste.PerformClick();
                 var channels = form.Get<DataTable>("dt_Channels");
                 Assert.Equal(channels.Rows[0].ItemArray.Skip(1), channels.Rows[4].ItemArray.Skip(1));
+                // Edits not yet saved are what is pasted, and the other rows keep theirs.
+                Assert.Equal(before.Take(16).Where((row, i) => i != 4), FormDriver.Shown(form).Take(16).Where((row, i) => i != 4));
             }
         }
     }

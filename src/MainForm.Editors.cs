@@ -13,13 +13,13 @@ namespace Teltera
         private void GUItoCFG()
         {
             string RX_Freq, TX_Freq, str_Tone;
-            int i = 0, curcheck = 0;
+            int i = 0, channel = 0;
 
             // Fill Channels
-            for (curcheck = 0; curcheck < 16; curcheck++)
+            for (channel = 0; channel < 16; channel++)
             {
-                RX_Freq = dt_Channels.Rows[curcheck]["RX_frq"].ToString().Replace(".", "");
-                TX_Freq = dt_Channels.Rows[curcheck]["TX_frq"].ToString().Replace(".", "");
+                RX_Freq = dt_Channels.Rows[channel]["RX_frq"].ToString().Replace(".", "");
+                TX_Freq = dt_Channels.Rows[channel]["TX_frq"].ToString().Replace(".", "");
                 
                 // If Channel Empty
                 if (RX_Freq == string.Empty || TX_Freq == string.Empty) 
@@ -27,7 +27,7 @@ namespace Teltera
                     // Only the eight frequency bytes are blanked here. Power, band and tone bytes
                     // of an empty channel are still written below.
                     for ( i = 0; i < 8; i++)
-                        bin_config[16 + curcheck * 16 + i] = 0xff;
+                        bin_config[16 + channel * 16 + i] = 0xff;
                 }
                 else
                 {
@@ -37,26 +37,26 @@ namespace Teltera
                         // byte, least significant byte first. Digits "15250000" become bytes
                         // 0x00,0x00,0x25,0x15 at offsets 0..3. A text with fewer than two
                         // decimals ("152500.5") is padded with zeros to its 8 digits.
-                        bin_config[16 + curcheck * 16 + 3 - i] = ToChineseDecHex(RX_Freq.PadRight(8, '0').Substring(i * 2, 2));
-                        bin_config[16 + curcheck * 16 + 7 - i] = ToChineseDecHex(TX_Freq.PadRight(8, '0').Substring(i * 2, 2));
+                        bin_config[16 + channel * 16 + 3 - i] = ToChineseDecHex(RX_Freq.PadRight(8, '0').Substring(i * 2, 2));
+                        bin_config[16 + channel * 16 + 7 - i] = ToChineseDecHex(TX_Freq.PadRight(8, '0').Substring(i * 2, 2));
                     }
                 }
                 //  Output power selection, it’s 5~7bits + 4, TX_Pwr
-                int power = (repositoryItemComboBox_Pwr.Items.IndexOf(dt_Channels.Rows[curcheck]["TX_Pwr"].ToString()) + 4);
+                int power = (repositoryItemComboBox_Pwr.Items.IndexOf(dt_Channels.Rows[channel]["TX_Pwr"].ToString()) + 4);
                 // Power occupies bits 5..7 of byte 13 as the combo index plus 4, so index 0 writes
                 // 4 (binary 100) and index 2 writes 6. SetBits clears the three bits first, so
                 // earlier contents do not leak in.
-                bin_config[16 + curcheck * 16 + 13] = SetBits(5, 3, bin_config[16 + curcheck * 16 + 13], (byte)power);
+                bin_config[16 + channel * 16 + 13] = SetBits(5, 3, bin_config[16 + channel * 16 + 13], (byte)power);
                 
                 //// Set Channel band (B4) Band
-                int band = repositoryItemComboBox_Band.Items.IndexOf(dt_Channels.Rows[curcheck]["Band"].ToString());
+                int band = repositoryItemComboBox_Band.Items.IndexOf(dt_Channels.Rows[channel]["Band"].ToString());
                 // The band bit 4 shares byte 13 with power, which is why both go through SetBits
                 // instead of a plain store. Order between them does not matter because their masks
                 // do not overlap.
-                bin_config[16 + curcheck * 16 + 13] = SetBits(4, 1, bin_config[16 + curcheck * 16 + 13], (byte)band);
+                bin_config[16 + channel * 16 + 13] = SetBits(4, 1, bin_config[16 + channel * 16 + 13], (byte)band);
 
                 // Decoder
-                str_Tone = dt_Channels.Rows[curcheck]["Decoder"].ToString();
+                str_Tone = dt_Channels.Rows[channel]["Decoder"].ToString();
                 if (str_Tone.StartsWith("CTCSS"))
                 {
                     int ctcss_index = repositoryItemComboBox_Coder.Items.IndexOf(str_Tone);
@@ -68,19 +68,19 @@ namespace Teltera
                         // 88.5" yields 885, stored little-endian as 0x75,0x03.
                         string ctcss_num = repositoryItemComboBox_Coder.Items[ctcss_index].ToString().Replace(".", "").Substring(6);
                         uint ctcss_val = uint.Parse(ctcss_num);
-                        bin_config[16 + curcheck * 16 + 11] = (byte)(ctcss_val >> 8);
-                        bin_config[16 + curcheck * 16 + 10] = (byte)(ctcss_val & 0xff);
+                        bin_config[16 + channel * 16 + 11] = (byte)(ctcss_val >> 8);
+                        bin_config[16 + channel * 16 + 10] = (byte)(ctcss_val & 0xff);
                     }
                 }
                 else
                 {
                     // 0xFFFF marks no tone. SetChannelGUI treats both 0x0000 and 0xFFFF this way.
-                    bin_config[16 + curcheck * 16 + 11] = 0xff;
-                    bin_config[16 + curcheck * 16 + 10] = 0xff;
+                    bin_config[16 + channel * 16 + 11] = 0xff;
+                    bin_config[16 + channel * 16 + 10] = 0xff;
                 }
 
                 // Coder
-                str_Tone = dt_Channels.Rows[curcheck]["Coder"].ToString();
+                str_Tone = dt_Channels.Rows[channel]["Coder"].ToString();
                 if (str_Tone.StartsWith("CTCSS"))
                 {
                     int ctcss_index = repositoryItemComboBox_Coder.Items.IndexOf(str_Tone);
@@ -88,14 +88,14 @@ namespace Teltera
                     {
                         string ctcss_num = repositoryItemComboBox_Coder.Items[ctcss_index].ToString().Replace(".", "").Substring(6);
                         uint ctcss_val = uint.Parse(ctcss_num);
-                        bin_config[16 + curcheck * 16 + 9] = (byte)(ctcss_val >> 8);
-                        bin_config[16 + curcheck * 16 + 8] = (byte)(ctcss_val & 0xff);
+                        bin_config[16 + channel * 16 + 9] = (byte)(ctcss_val >> 8);
+                        bin_config[16 + channel * 16 + 8] = (byte)(ctcss_val & 0xff);
                     }
                 }
                 else
                 {
-                    bin_config[16 + curcheck * 16 + 9] = 0xff;
-                    bin_config[16 + curcheck * 16 + 8] = 0xff;
+                    bin_config[16 + channel * 16 + 9] = 0xff;
+                    bin_config[16 + channel * 16 + 8] = 0xff;
                 }
             }
 
@@ -291,10 +291,10 @@ namespace Teltera
                 {
                     ctcss[0] = channel[8];
                     ctcss[1] = channel[9];
-                    string tot = BitConverter.ToUInt16(ctcss, 0).ToString();
+                    string tone = BitConverter.ToUInt16(ctcss, 0).ToString();
                     // The tone is stored in tenths of a hertz. 885 becomes "88.5" by inserting a
                     // dot before the last digit. A stored value below 10 yields a leading dot.
-                    dt_Channels.Rows[number]["Coder"] = string.Format("CTCSS {0}", tot.Insert(tot.Length - 1, "."));
+                    dt_Channels.Rows[number]["Coder"] = string.Format("CTCSS {0}", tone.Insert(tone.Length - 1, "."));
                 }
 
                 // Decoder - building CTCSS frq tone
@@ -306,8 +306,8 @@ namespace Teltera
                 {
                     ctcss[0] = channel[10];
                     ctcss[1] = channel[11];
-                    string tot = BitConverter.ToUInt16(ctcss, 0).ToString();
-                    dt_Channels.Rows[number]["Decoder"] = string.Format("CTCSS {0}", tot.Insert(tot.Length - 1, "."));
+                    string tone = BitConverter.ToUInt16(ctcss, 0).ToString();
+                    dt_Channels.Rows[number]["Decoder"] = string.Format("CTCSS {0}", tone.Insert(tone.Length - 1, "."));
                 }
 
                 // Band 												B4
@@ -338,12 +338,12 @@ namespace Teltera
         }
 
         // Get index of item in combobox for calculation
-        private int GetItemIndex(string[] items, string myintem)
+        private int GetItemIndex(string[] items, string myitem)
         {
             // An item that is not found returns 0, the same as a match on the first item.
             int retindex = 0;
             for (int i = 0; i < items.Length; i++)
-                if (items[i] == myintem)
+                if (items[i] == myitem)
                     return i;
             return retindex;
         }
@@ -502,28 +502,28 @@ namespace Teltera
 
         private void tsbt_Copy_Click(object sender, EventArgs e)
         {
-            int[] reseltrows = gridView1.GetSelectedRows();
+            int[] selected_rows = gridView1.GetSelectedRows();
             // Only the first selected row is used. If nothing is selected, the array is empty and
             // indexing it throws.
-            int x_sel_row = reseltrows[0];
+            int selected_row = selected_rows[0];
 
-            if (x_sel_row < 0 || x_sel_row > 15) return;
-            copied_channel = x_sel_row;
+            if (selected_row < 0 || selected_row > 15) return;
+            copied_channel = selected_row;
             tsbt_Paste.Enabled = true;
         }
 
         private void tsbt_Paste_Click(object sender, EventArgs e)
         {
             if (copied_channel < 0 || copied_channel > 15) return;
-            int[] reseltrows = gridView1.GetSelectedRows();
-            int x_sel_row = reseltrows[0];
-            if (x_sel_row < 0 || x_sel_row > 15) return;
+            int[] selected_rows = gridView1.GetSelectedRows();
+            int selected_row = selected_rows[0];
+            if (selected_row < 0 || selected_row > 15) return;
 
             // The grid and the tree are first taken into the image, as Save and Write do; then all
             // 16 bytes of the channel record are copied there and the grid is rebuilt from it.
             GUItoCFG();
             for (int i = 0; i < 16; i++)
-                bin_config[16 + x_sel_row * 16 + i] = bin_config[16 + copied_channel * 16 + i];
+                bin_config[16 + selected_row * 16 + i] = bin_config[16 + copied_channel * 16 + i];
             CFGtoGUI();
         }
 

@@ -311,7 +311,7 @@ namespace Teltera
                 }
 
                 // Band 												B4
-                int band = ((int)(channel[13] >> 4) & 0x01);
+                int band = (channel[13] >> 4) & 0x01;
                 dt_Channels.Rows[number]["Band"] = repositoryItemComboBox_Band.Items[band];
             }
         }
@@ -475,12 +475,10 @@ namespace Teltera
 
         private void gridControl1_Validating(object sender, CancelEventArgs e)
         {
-            string x_vmem = sender.ToString();
         }
 
         private void gridControl1_Validated(object sender, EventArgs e)
         {
-            string x_vmem = sender.ToString();
         }
 
         private void repositoryItemComboBox_FrqStep_Validating(object sender, CancelEventArgs e)

@@ -650,7 +650,7 @@ namespace Teltera
             {
                 case 0x00: key = 0; break;
                 // The other codes map to fixed list positions 6..11; unknown codes show as item 0.
-                case 0x01: if (bin_config[0x1d6] == 0xFF) key = 0; else key = bin_config[0x001d6] >> 4;break;
+                case 0x01: if (bin_config[0x1d6] == 0xFF) key = 0; else key = bin_config[0x1d6] >> 4;break;
                 case 0x04: key = 6; break;
                 case 0x06: key = 7; break;
                 case 0x07: key = 8; break;
@@ -666,7 +666,7 @@ namespace Teltera
             switch (bin_config[0x11e])
             {
                 case 0x00: key = 0; break;
-                case 0x01: if (bin_config[0x1d7] == 0xFF) key = 0; else key = bin_config[0x001d7] >> 4; break;
+                case 0x01: if (bin_config[0x1d7] == 0xFF) key = 0; else key = bin_config[0x1d7] >> 4; break;
                 case 0x04: key = 6; break;
                 case 0x06: key = 7; break;
                 case 0x07: key = 8; break;
@@ -682,7 +682,7 @@ namespace Teltera
             switch (bin_config[0x11f])
             {
                 case 0x00: key = 0; break;
-                case 0x01: if (bin_config[0x1d8] == 0xFF) key = 0; else key = bin_config[0x001d8] >> 4;break;
+                case 0x01: if (bin_config[0x1d8] == 0xFF) key = 0; else key = bin_config[0x1d8] >> 4;break;
                 case 0x04: key = 6; break;
                 case 0x06: key = 7; break;
                 case 0x07: key = 8; break;
